@@ -6,6 +6,12 @@ using System.Media;
 namespace ZalleDor
 {
     /// <summary>
+    /// Where SetTextToControl adds a line break: before the text, after it, on both sides, or not
+    /// at all.
+    /// </summary>
+    public enum PrependAppendBothNone : byte { Prepend, Append, Both, None }
+
+    /// <summary>
     /// Helpers that move control updates onto the form's UI thread. Any exception ends the call
     /// with no change and no report, except in the ListView clone helper.
     /// </summary>
