@@ -826,7 +826,7 @@ namespace ZalleDor
         }
 
         /// <summary>
-        /// Dots become dashes in the file name, so "BRK.B" looks for "BRK-B.us.txt". The columns
+        /// Dots become dashes in the file name, so "BRK.B" looks for "brk-b.us.txt". The columns
         /// read are 2 date (yyyyMMdd), 5 high, 6 low, 7 close and 8 volume. Rows whose date is not
         /// 8 characters, such as the header, are skipped. All indicator methods treat index
         /// HistoryCounter - 1 as the newest day, so rows must run oldest first. When no file is
@@ -935,14 +935,14 @@ namespace ZalleDor
         }
 
         /// <summary>
-        /// The first subdirectory that holds the file wins, in list order. Returns "" when none
-        /// does.
+        /// The first subdirectory that holds the file wins, in list order. The file name is lower
+        /// case, as in "aapl.us.txt". Returns "" when none does.
         /// </summary>
         public static string GetPath(string symbol)
         {
             for(int i = 0; i < dataSubDirectories.Count; i++)
             {
-                string pp = dataSubDirectories[i] + "\\" + symbol + ".us.txt";
+                string pp = dataSubDirectories[i] + "\\" + symbol.ToLower() + ".us.txt";
                 if (ApplicationPath.FileExists(pp) )
                 {
                     return pp;
