@@ -15,8 +15,8 @@ namespace ZalleDor
     class DiscordWebhookSender
     {
         /// <summary>
-        /// The text goes out as "content". The clipboard's image, when it holds one, is added as a
-        /// PNG file. A failed post is shown to the user.
+        /// The text goes out as "content". The clipboard's image, when it gives a readable one, is
+        /// added as a PNG file. A failed post is shown to the user.
         /// </summary>
         public static async Task SendImageToDiscord(string message, string url)
         {
@@ -26,16 +26,24 @@ namespace ZalleDor
                 using (MultipartFormDataContent form = new MultipartFormDataContent())
                 {
                     form.Add(new StringContent(message), "content");
-                    Image img = Clipboard.GetImage();
-                    if (img != null)
+                    try
                     {
-                        using (MemoryStream ms = new MemoryStream())
+                        Image img = Clipboard.GetImage();
+                        if (img != null)
                         {
-                            img.Save(ms, ImageFormat.Png);
-                            ByteArrayContent png = new ByteArrayContent(ms.ToArray());
-                            png.Headers.ContentType = new MediaTypeHeaderValue("image/png");
-                            form.Add(png, "file", "chart.png");
+                            using (MemoryStream ms = new MemoryStream())
+                            {
+                                img.Save(ms, ImageFormat.Png);
+                                ByteArrayContent png = new ByteArrayContent(ms.ToArray());
+                                png.Headers.ContentType = new MediaTypeHeaderValue("image/png");
+                                form.Add(png, "file", "chart.png");
+                            }
                         }
+                    }
+                    catch (ArgumentException)
+                    {
+                        // Under Mono the clipboard cannot give back the chart's bitmap, which the
+                        // copy has already disposed, so the text goes out alone.
                     }
                     HttpResponseMessage response = await client.PostAsync(url, form);
                     response.EnsureSuccessStatusCode();

@@ -44,7 +44,7 @@ namespace ZalleDor
         }
         private void button1_Click(object sender, EventArgs e)
         {
-            Dispose();
+            Close();
         }
 
         private void frmGraph_Load(object sender, EventArgs e)
