@@ -1,0 +1,161 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace ZalleDor.Tests
+{
+    /// <summary>
+    /// The downloads against the stand-in server, which answers from the sample data folder and
+    /// from stubs/figures.csv.
+    /// </summary>
+    public class DownloadTests
+    {
+        readonly string history;
+
+        public DownloadTests()
+        {
+            MainWorker.userPathSettings = Helpers.Profile;
+            history = Path.Combine(Helpers.Profile, "History");
+            Directory.CreateDirectory(Path.Combine(history, "Daily"));
+            MainWorker.CreateDataPathSubdirectoryList(Helpers.SampleData);
+        }
+
+        /// <summary>
+        /// The sample price file's rows as (date, close).
+        /// </summary>
+        static List<Tuple<DateTime, string>> Sample(string symbol)
+        {
+            string file = Directory.GetFiles(Helpers.SampleData, symbol.ToLower() + ".us.txt", SearchOption.AllDirectories)[0];
+            return File.ReadAllLines(file).Skip(1).Select(l => l.Split(','))
+                .Select(p => Tuple.Create(DateTime.ParseExact(p[2], "yyyyMMdd", CultureInfo.InvariantCulture), p[7])).ToList();
+        }
+
+        [Fact]
+        public void DownloadHistory_SavesTheHistoryCsv()
+        {
+            Helpers.OpenList("AAPL");
+            Label l = new Label();
+
+            MainWorker.DownloadHistory(l, 5);
+
+            string[] lines = File.ReadAllLines(Path.Combine(history, "AAPL.csv"));
+            var aug16 = Sample("AAPL").Single(r => r.Item1 == new DateTime(2024, 8, 16));
+            Assert.Equal("Date,Open,High,Low,Close,Volume", lines[0]);
+            Assert.Equal("08/16/2024", lines[1].Split(',')[0]);
+            Assert.Equal(aug16.Item2, lines[1].Split(',')[4]);
+            Assert.StartsWith("07/17/2024,", lines.Last());
+            Assert.Equal("Done!", l.Text);
+        }
+
+        [Fact]
+        public void DownloadCurrentPrices_EmptiesDaily_SkipsMutualFunds_AndSavesTheNewestDay()
+        {
+            Helpers.OpenList("KO", "SPY");
+            MainWorker.InvestmentType[1] = "M";
+            File.WriteAllText(Path.Combine(history, "Daily", "OLD.csv"), "x");
+
+            MainWorker.DownloadCurrentPrices(new Label());
+
+            Assert.Equal(new[] { "KO.csv" }, Directory.GetFiles(Path.Combine(history, "Daily")).Select(Path.GetFileName));
+            string[] lines = File.ReadAllLines(Path.Combine(history, "Daily", "KO.csv"));
+            Assert.Equal(8, lines.Length);
+            Assert.Equal("COLUMNS=DATE,OPEN,HIGH,LOW,CLOSE,VOLUME", lines[4]);
+            Assert.Equal(Sample("KO").Last().Item2, lines[7].Split(',')[4]);
+        }
+
+        [Fact]
+        public void DownloadStats_FillsTheListValues_AndKeepsANameTheUserGave()
+        {
+            Helpers.OpenList("AAPL", "KO");
+            MainWorker.Name[1] = "Coke";
+            Label l = new Label();
+
+            MainWorker.DownloadStats(l);
+
+            // The figures stubs/figures.csv holds for AAPL.
+            Assert.Equal("Apple Inc.", MainWorker.Name[0]);
+            Assert.Equal(1.04, MainWorker.Dividend[0]);
+            Assert.Equal(8.10, MainWorker.epsNextY[0]);
+            Assert.Equal(0.115, MainWorker.epsGwthNext5Y[0], 10);
+            Assert.Equal(760, MainWorker.TargetPrice[0]);
+            Assert.Equal(0.087, MainWorker.Last5YrsSalesGrowth[0], 10);
+            Assert.Equal(1.9, MainWorker.AnalystRecommendation[0]);
+            Assert.Equal("Jan 29 AMC", MainWorker.NextEarningsDate[0]);
+            Assert.Equal("Coke", MainWorker.Name[1]);
+            Assert.Equal(2.04, MainWorker.Dividend[1]);
+            Assert.Equal("Done!", l.Text);
+        }
+
+        [Fact]
+        public void DownloadFinancials_SavesTheHstFile()
+        {
+            Helpers.OpenList("KO");
+
+            FinancialDataDownload.DownloadFinancials(new Label());
+
+            int y = DateTime.Today.Year - 5;
+            Assert.Equal("<SYMBOL>KO</SYMBOL>\r\n" +
+                "<Dates>\"" + y + "\",\"" + (y + 1) + "\",\"" + (y + 2) + "\",\"" + (y + 3) + "\",\"" + (y + 4) + "\"</Dates>\r\n" +
+                "<Sales>\"38655000000\",\"43004000000\",\"45754000000\",\"47061000000\",\"48020000000\"</Sales>\r\n" +
+                "<EPS>\"2.26\",\"2.20\",\"2.48\",\"2.47\",\"2.82\"</EPS>\r\n" +
+                "<SharesOut>\"4315000000\",\"4328000000\",\"4323000000\",\"4308000000\",\"4300000000\"</SharesOut>\r\n" +
+                "<EBITDA>\"-\",\"-\",\"-\",\"-\",\"-\"</EBITDA>\r\n",
+                File.ReadAllText(Path.Combine(history, "KO.hst")));
+        }
+
+        [Fact]
+        public void DownloadFromStooq_SavesTheFileThatOpenDailyHistoryReads()
+        {
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            string file = Helpers.Profile + "\\History\\KO.us.txt";
+            File.Delete(Path.Combine(history, "KO.us.txt"));
+            Label l = new Label();
+
+            MainWorker.DownloadIndividualHistoryFromStooq("KO", file, l);
+
+            Assert.True(Helpers.Pump(() => l.Text.StartsWith("Successfully")));
+            var sample = Sample("KO").Where(r => r.Item1 >= new DateTime(2019, 1, 1)).ToList();
+            // OpenDailyHistory fills the buffers as they are, so a longer history is loaded first.
+            MainWorker.OpenPriceHistory("KO");
+            MainWorker.OpenDailyHistory("KO");
+            Assert.Equal(sample.Count - 6, MainWorker.HistoryCounter);
+            Assert.Equal(sample[6].Item1.ToString("yyyy-MM-dd"), MainWorker.CloseDate[0]);
+            Assert.Equal(double.Parse(sample.Last().Item2), MainWorker.ClosePrice[MainWorker.HistoryCounter - 1]);
+        }
+
+        [Fact]
+        public void Projection_BuildsTheTableFromTheFinancialsPageAndThePriceHistory()
+        {
+            Helpers.OpenList("KO");
+            MainWorker.OpenPriceHistory("KO");
+            frmProjection f = new frmProjection { GCounter = 0 };
+            f.Show();
+
+            ListView l = Helpers.Find<ListView>(f, "listView1");
+            Assert.True(Helpers.Pump(() => l.Items.Count > 0 && l.Items[l.Items.Count - 1].Text == "Analyst Avg Return"));
+            int y = DateTime.Today.Year - 5;
+            Assert.Equal(new[] { "Date", y.ToString(), (y + 1).ToString(), (y + 2).ToString(), (y + 3).ToString(), (y + 4).ToString(), "", (y + 5).ToString() }, Helpers.Row(l, 0).Take(8));
+            Assert.Equal(new[] { "Sales (Mil)", "38,655", "43,004", "45,754", "47,061", "48,020" }, Helpers.Row(l, 1).Take(6));
+            Assert.Equal(new[] { "EPS", "2.26", "2.20", "2.48", "2.47", "2.82" }, Helpers.Row(l, 2).Take(6));
+            // The last fiscal year runs from Dec 31 of the year before through Dec 31.
+            var lastYear = Sample("KO").Where(r => r.Item1 >= new DateTime(y + 3, 12, 31) && r.Item1 <= new DateTime(y + 4, 12, 31)).Select(r => double.Parse(r.Item2)).ToList();
+            Assert.Equal("High Price", Helpers.Row(l, 5)[0]);
+            Assert.Equal(lastYear.Max().ToString("C2"), Helpers.Row(l, 5)[5]);
+            Assert.Equal(lastYear.Min().ToString("C2"), Helpers.Row(l, 6)[5]);
+            Assert.Contains("KO", f.Text);
+            f.Close();
+        }
+
+        [Fact]
+        public void WebData_GivesAnEmptyStringWhenTheSiteAnswersWithAnError()
+        {
+            Assert.Equal("", WebData.GetWebDataString("http://finviz.com/quote.ashx?t=NOSUCH", "ISO-8859-1", false, 10000));
+            Assert.Contains("Dividend</td>", WebData.GetWebDataString("http://finviz.com/quote.ashx?t=KO", "ISO-8859-1", false, 10000));
+        }
+    }
+}
