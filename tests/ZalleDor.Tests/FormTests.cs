@@ -8,12 +8,11 @@ namespace ZalleDor.Tests
 {
     public class FormTests
     {
-        static string Data(params string[] symbols)
+        static void Data(params string[] symbols)
         {
             string data = Helpers.NewFolder();
             foreach (string s in symbols) Helpers.WritePrices(Path.Combine(data, "stocks"), s, Helpers.Series(300, i => 100 + i * 0.5));
             MainWorker.CreateDataPathSubdirectoryList(data);
-            return data;
         }
 
         static frmGraph ShowChart(int row)
