@@ -282,7 +282,7 @@ namespace ZalleDor
                     DateTime qStart = qEnd.AddDays(-365.25 * years);
                     string qSmonth = (qStart.Month - 1).ToString("00"), qSday = qStart.Day.ToString("00"), qSyear = qStart.Year.ToString("0000");
                     string qEmonth = (qEnd.Month - 1).ToString("00"), qEday = qEnd.Day.ToString("00"), qEyear = qEnd.Year.ToString("0000");
-                    string qUrl = "https://www.marketwatch.com/investing/stock/" + symbol + "/downloaddatapartial?startdate=07/17/2024%2000:00:00&enddate=08/16/2024%2023:59:59&daterange=d30&frequency=p1d&csvdownload=true&downloadpartial=false&newdates=false";
+                    string qUrl = "https://www.marketwatch.com/investing/stock/" + symbol + "/downloaddatapartial?startdate=" + qStart.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "%2000:00:00&enddate=" + qEnd.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + "%2023:59:59&daterange=d30&frequency=p1d&csvdownload=true&downloadpartial=false&newdates=false";
 
 
                   

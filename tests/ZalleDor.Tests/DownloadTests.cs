@@ -41,14 +41,16 @@ namespace ZalleDor.Tests
             Helpers.OpenList("AAPL");
             Label l = new Label();
 
-            MainWorker.DownloadHistory(l, 5);
+            DateTime start = DateTime.Now.AddDays(-365.25 * 2).Date;
+            MainWorker.DownloadHistory(l, 2);
 
             string[] lines = File.ReadAllLines(Path.Combine(history, "AAPL.csv"));
-            var aug16 = Sample("AAPL").Single(r => r.Item1 == new DateTime(2024, 8, 16));
+            var newest = Sample("AAPL").Last();
+            var oldest = Sample("AAPL").First(r => r.Item1 >= start);
             Assert.Equal("Date,Open,High,Low,Close,Volume", lines[0]);
-            Assert.Equal("08/16/2024", lines[1].Split(',')[0]);
-            Assert.Equal(aug16.Item2, lines[1].Split(',')[4]);
-            Assert.StartsWith("07/17/2024,", lines.Last());
+            Assert.Equal(newest.Item1.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture), lines[1].Split(',')[0]);
+            Assert.Equal(newest.Item2, lines[1].Split(',')[4]);
+            Assert.StartsWith(oldest.Item1.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + ",", lines.Last());
             Assert.Equal("Done!", l.Text);
         }
 
