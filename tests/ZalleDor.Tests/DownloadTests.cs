@@ -45,8 +45,9 @@ namespace ZalleDor.Tests
             MainWorker.DownloadHistory(l, 2);
 
             string[] lines = File.ReadAllLines(Path.Combine(history, "AAPL.csv"));
-            var newest = Sample("AAPL").Last();
-            var oldest = Sample("AAPL").First(r => r.Item1 >= start);
+            var sample = Sample("AAPL");
+            var newest = sample.Last();
+            var oldest = sample.First(r => r.Item1 >= start);
             Assert.Equal("Date,Open,High,Low,Close,Volume", lines[0]);
             Assert.Equal(newest.Item1.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture), lines[1].Split(',')[0]);
             Assert.Equal(newest.Item2, lines[1].Split(',')[4]);
