@@ -218,7 +218,7 @@ namespace ZalleDor
                 // Example: Major 6 and Minor 1 give "6.1", which parses to 6.1. If the parse
                 // fails, TryParse leaves 0 in tempd, so -1 comes only from the catch.
                 string tempc = Environment.OSVersion.Version.Major.ToString() + "." + Environment.OSVersion.Version.Minor.ToString();
-                double.TryParse(tempc, out tempd);
+                double.TryParse(tempc, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out tempd);
                 return tempd;
             }
             catch (Exception ex)

@@ -328,6 +328,8 @@ namespace ZalleDor
                         reader.Write(preferenceData.ToString());
                         reader.Close();
                         reader.Dispose();
+                        // A save that gets through gives the next failure its full five retries.
+                        iterationcounter = 0;
                     }
                     catch (Exception ex)
                     {

@@ -40,8 +40,8 @@ namespace ZalleDor
                     System.Windows.Forms.Application.DoEvents();
                     string html = WebData.GetWebDataString(qURL, "ISO-8859-1", true, 30000); //This gets the HTML code for the web page of interest.
 
-                    // tLine is reused for every row, so slots a tag does not fill keep the
-                    // previous row's values. Only slots 1 to 5 are written out.
+                    // tLine is reused for every row. ReturnSpecificValues clears it first, so a row
+                    // never shows the previous row's values. Only slots 1 to 5 are written out.
                     string[] tLine = new string[66];
 
                     tLine[0]="Date";
@@ -123,6 +123,7 @@ namespace ZalleDor
         /// 
         private static string ReturnSpecificValues(string html,string tag, ref string[] qSubItems)
         {
+            Array.Clear(qSubItems, 0, qSubItems.Length);
             if (html.Length > 10)
             {
                 

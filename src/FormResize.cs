@@ -190,8 +190,9 @@ namespace ZalleDor
                 (fontBehavior == 1 && qForm.ClientSize.Height < OldHeight) ||
                 (fontBehavior == 2 && qForm.ClientSize.Height > OldHeight))
                 {
-                    // Controls with zero height are skipped.
-                    if (ctl.Height > 0)
+                    // Controls with zero height are skipped, and so are those that inherit their
+                    // parent's font, which the form's or the container's own scaling already covers.
+                    if (ctl.Height > 0 && !(ctl.Parent != null && ReferenceEquals(ctl.Font, ctl.Parent.Font)))
                     {
                         // The Font constructor throws for a size that is zero, negative or
                         // infinite. The catch keeps the old font in that case.
@@ -249,7 +250,7 @@ namespace ZalleDor
             try
             { 
                 double targetHeight= c.Height* PercentageOfControl;
-                c.Font = new Font(c.Font.Name, c.Font.Size * (float)PercentageOfControl, c.Font.Style, c.Font.Unit);
+                c.Font = new Font(c.Font.Name, c.Font.Size * (float)(targetHeight / c.Font.Height), c.Font.Style, c.Font.Unit);
             }
             catch
             {
@@ -345,7 +346,7 @@ namespace ZalleDor
             {
                 // The ratio is normalised to 96 DPI. For example, at 144 DPI a ratio of 1.5
                 // becomes 1.0, so fonts are not scaled by the system scaling a second time.
-                OldToNew = OldToNew * 96 / (float)qForm.CreateGraphics().DpiX;
+                using (Graphics g = qForm.CreateGraphics()) OldToNew = OldToNew * 96 / (float)g.DpiX;
             }
             return OldToNew;
         }
@@ -1009,8 +1010,8 @@ namespace ZalleDor
                 qForm.Height = workingRectangle.Height;
             }
 
-            qForm.Left = (workingRectangle.Width - qForm.Width) / 2;
-            qForm.Top = (workingRectangle.Height - qForm.Height) / 2;
+            qForm.Left = (workingRectangle.Width - qForm.Width) / 2 + workingRectangle.Left;
+            qForm.Top = (workingRectangle.Height - qForm.Height) / 2 + workingRectangle.Top;
         }
         private static void BasicStartingControlAndFontResize(Form qForm, int qFormIndex, int OldWidth, int OldHeight)
         {
@@ -1112,7 +1113,7 @@ namespace ZalleDor
                     int.TryParse(settingsFile.GetUserPerferences("Width", ""), out FormList.Formlist[qFormIndex].LastUsedWidth);
                     int.TryParse(settingsFile.GetUserPerferences("Height", ""), out FormList.Formlist[qFormIndex].LastUsedHeight);
                     int.TryParse(settingsFile.GetUserPerferences("LastMonitorUsedWidth", ""), out FormList.Formlist[qFormIndex].LastUsedMonitorWidth);
-                    int.TryParse(settingsFile.GetUserPerferences("LastMonitorUSedHeight", ""), out FormList.Formlist[qFormIndex].LastUsedMonitorHeight);
+                    int.TryParse(settingsFile.GetUserPerferences("LastMonitorUsedHeight", ""), out FormList.Formlist[qFormIndex].LastUsedMonitorHeight);
 
                     int screenTop = SystemInformation.VirtualScreen.Top;
                     int screenLeft = SystemInformation.VirtualScreen.Left;
@@ -1159,10 +1160,10 @@ namespace ZalleDor
         private static void ResizeFontsForManualUserChange(Form qForm, int qFormIndex = -1)
         {
             if (qFormIndex == -1) qFormIndex = GetFormsListIndex(qForm);
-            // The ratio is the current client height over the baseline height, always normalised
-            // to 96 DPI.
+            // The ratio is the current client height over the baseline height. The fonts were
+            // already normalised to 96 DPI at the start, so this relative ratio is not normalised again.
             double OldToNew = DetermineFontSizeRatio(qForm, StartingResizeClientWidth,
-                StartingResizeClientHeight, true);
+                StartingResizeClientHeight, false);
             foreach (Control ctl in qForm.Controls)
             {
                 if (ctl is GroupBox || ctl is TabControl || ctl is FlowLayoutPanel ||
@@ -1206,7 +1207,7 @@ namespace ZalleDor
 
             if (ForceNormalFontSize)
             {
-                FrtOldToNew = FrtOldToNew * 96 / (float)qForm.CreateGraphics().DpiX;
+                using (Graphics g = qForm.CreateGraphics()) FrtOldToNew = FrtOldToNew * 96 / (float)g.DpiX;
             }
             return FrtOldToNew;
         }

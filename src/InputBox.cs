@@ -71,6 +71,9 @@ namespace ZalleDor
             DialogResult dialogResult = form.ShowDialog();
             // Value is overwritten whatever the dialog result.
             value = textBox.Text;
+            // The shared text box is taken out first, so disposing the form leaves it for the next call.
+            form.Controls.Remove(textBox);
+            form.Dispose();
             return dialogResult;
         }
 

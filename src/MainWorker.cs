@@ -318,7 +318,7 @@ namespace ZalleDor
             if (ApplicationPath.FileExists(userPathSettings + "\\History\\" + symbol + ".us.txt"))
             {
                 StringBuilder sb = new StringBuilder();
-                List<string> qPrevious = FileFunctions.ReadAsciiFile(userPathSettings + "\\History\\" + symbol + ".csv", true);
+                List<string> qPrevious = FileFunctions.ReadAsciiFile(userPathSettings + "\\History\\" + symbol + ".us.txt", true);
                 string[] qLines = qResponse.Split(new string[] { "\n", "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
                 int f = 0;
                 string ss = "";
@@ -618,7 +618,7 @@ namespace ZalleDor
 
         /// <summary>
         /// A missing file leaves the current list untouched, because the count is reset only after
-        /// the existence check. A row with two fields gets default values and type "S". A row with
+        /// the existence check. A row with one or two fields gets default values and type "S". A row with
         /// more fields must have all 24. A shorter one throws, the message is shown, and
         /// SymbolCounter is not advanced, so the next row reuses that slot.
         /// </summary>
@@ -637,6 +637,8 @@ namespace ZalleDor
                             {
                                 List<string> qRow = StringFunctions.ParseCommaDelimitedData(qLine);
                                 Symbols[SymbolCounter] = qRow[0];
+                                // A row with the symbol alone gets an empty name and the defaults below.
+                                if (qRow.Count == 1) qRow.Add("");
                                 if (qRow.Count > 1)
                                 {
                                     Name[SymbolCounter] = qRow[1];
@@ -698,9 +700,9 @@ namespace ZalleDor
                                     {
                                         Close[SymbolCounter] = GetClosingPriceFromHistoryFile(Symbols[SymbolCounter]);
                                         // Relies on the call above having just loaded this
-                                        // symbol's history. An empty history throws here and is
-                                        // reported for this row only.
-                                        closeDateFromPriceHistory = CloseDate[HistoryCounter - 1];
+                                        // symbol's history. An empty or missing history leaves
+                                        // a close of 0 and no date.
+                                        closeDateFromPriceHistory = HistoryCounter > 0 ? CloseDate[HistoryCounter - 1] : "";
                                     }
                                     else Close[SymbolCounter] = 0;
                                     
@@ -722,12 +724,12 @@ namespace ZalleDor
         }
 
         /// <summary>
-        /// Loads the symbol's history and returns its newest close. The history must not be empty.
+        /// Loads the symbol's history and returns its newest close, or 0 when it has none.
         /// </summary>
         public static double GetClosingPriceFromHistoryFile(string symbol)
         {
             OpenPriceHistory(symbol);
-            return ClosePrice[HistoryCounter - 1];
+            return HistoryCounter > 0 ? ClosePrice[HistoryCounter - 1] : 0;
         }
 
         /// <summary>
@@ -830,7 +832,7 @@ namespace ZalleDor
         /// read are 2 date (yyyyMMdd), 5 high, 6 low, 7 close and 8 volume. Rows whose date is not
         /// 8 characters, such as the header, are skipped. All indicator methods treat index
         /// HistoryCounter - 1 as the newest day, so rows must run oldest first. When no file is
-        /// found, the arrays and HistoryCounter keep the previously loaded symbol's data.
+        /// found, HistoryCounter is set to 0, so no data of the previously loaded symbol is taken for it.
         /// </summary>
         public static void OpenPriceHistory(string symbol, string InvestmentType = "S")
         {
@@ -886,13 +888,16 @@ namespace ZalleDor
                     MessageBox.Show(e.Message);
                 }
             }
-            else MessageBox.Show("File not found for " + symbol);
+            else
+            {
+                HistoryCounter = 0;
+                MessageBox.Show("File not found for " + symbol);
+            }
         }
 
          /// <summary>
          /// Skips the first 7 lines, then reads column 0 date, 4 close and 5 volume into the shared
-         /// history arrays. The arrays are not resized here, so their current length bounds how
-         /// many rows fit.
+         /// date, close and volume arrays, which are grown first so any number of rows fits.
          /// </summary>
          public static void OpenDailyHistory(string symbol)
         {
@@ -904,6 +909,9 @@ namespace ZalleDor
                 int start = 0; //start counter;
                 try
                 {
+                    Array.Resize(ref CloseDate, 100000);
+                    Array.Resize(ref CloseVolume, 100000);
+                    Array.Resize(ref ClosePrice, 100000);
                     List<string> closes = FileFunctions.ReadAsciiFile(userPathSettings + "\\History\\" + symbol + ".us.txt", true);
                     foreach (string ss in closes)
                     {
@@ -955,8 +963,8 @@ namespace ZalleDor
 
         /// <summary>
         /// async void: callers cannot await it and it returns at the first await. When started from
-        /// the UI thread, the code after the await runs there again, so the label can be set. Only
-        /// HttpRequestException is caught. Data always starts at 2019-01-01.
+        /// the UI thread, the code after the await runs there again, so the label can be set. Every
+        /// failure, such as a time-out or a file that cannot be written, is shown. Data always starts at 2019-01-01.
         /// </summary>
         public static async void DownloadIndividualHistoryFromStooq(string symbol, string filePath, Label label)
         {
@@ -984,7 +992,7 @@ namespace ZalleDor
 
                     label.Text = "Successfully downloaded data for " + symbol + " to " + filePath;
                 }
-                catch (HttpRequestException ex)
+                catch (Exception ex)
                 {
 
                     MessageBox.Show(ex.Message);
@@ -1507,7 +1515,7 @@ namespace ZalleDor
                     {
                         if(previous43DayAvg > 0) RateChange[rateChangeCounter] = (MovingAvg - previous43DayAvg) / previous43DayAvg;
                         previous43DayAvg = MovingAvg;
-                        MovingAvg -= ClosePrice[i - 50 + 1];
+                        MovingAvg -= ClosePrice[i - 50];
                         rateChangeCounter++;
                     }
                     countRateChange++;

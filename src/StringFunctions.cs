@@ -1052,7 +1052,7 @@ namespace ZalleDor
                                         {
                                                 //Two byte conversion, old behaviour is to overflow as
                                                 // a signed integer as an intermediate step. i.e. -16257
-                                                retVal = buff[0] << 16 | buff[1];
+                                                retVal = (short)(buff[0] << 8 | buff[1]);
                                         }
                                 }
                         }
@@ -1298,7 +1298,7 @@ namespace ZalleDor
                                         // Get the integral value of the character.
                                         int value = Convert.ToInt32(letter);
                                         // Convert the decimal value to a hexadecimal value in string form.
-                                        returnVal += String.Format("{0:X}", value);
+                                        returnVal += String.Format("{0:X2}", value);
                                 }
                                 return returnVal;
                         }
@@ -1358,10 +1358,11 @@ namespace ZalleDor
                         // content is cut from the original record, so its case is kept. Only the
                         // first occurrence is read. Example: <Price>12.5</Price> with tag "price"
                         // gives "12.5".
-                        int beginPos = record.ToUpper().IndexOf(fieldbeginTag) + fieldbeginTag.Length;
+                        int beginPos = record.ToUpper().IndexOf(fieldbeginTag);
                         int endPos = record.ToUpper().IndexOf(fieldendTag);
                         if (beginPos > -1 && endPos > -1)
                         {
+                                beginPos += fieldbeginTag.Length;
                                 return record.Substring(beginPos, endPos - beginPos);
                         }
                         else
@@ -1491,7 +1492,7 @@ namespace ZalleDor
                         {
                                 if (BeginCheckingAtPos > 0)
                                 {
-                                        retVal = s.Substring(0, BeginCheckingAtPos - 1);
+                                        retVal = s.Substring(0, BeginCheckingAtPos);
                                         mainString = s.Substring(BeginCheckingAtPos);
                                 }
                                 while (!endOfLT)
@@ -1580,7 +1581,7 @@ namespace ZalleDor
                                 // case-sensitive.
                                 int BeginningOnly = MainString.IndexOf(StringToFind + " ");
                                 int PadMiddle = MainString.IndexOf(" " + StringToFind + " ");
-                                int EndingOnly = MainString.IndexOf(" " + StringToFind);
+                                int EndingOnly = MainString.LastIndexOf(" " + StringToFind);
                                 // A match followed by a space counts only at index 0.
                                 if (BeginningOnly > 0) BeginningOnly = -1;
                                 // A match preceded by a space counts only when it ends the string.

@@ -251,8 +251,8 @@ namespace ZalleDor
             Cursor = Cursors.Default;
             lblStatus.Text = "Done!";
             // The date comes from whichever symbol the loop loaded last, not necessarily one that
-            // is listed.
-            sLine = MainWorker.CloseDate[MainWorker.HistoryCounter - 1] + " | " + listView1.Items.Count.ToString("N0") + " Listed";
+            // is listed. Without a loaded history the date is left empty.
+            sLine = (MainWorker.HistoryCounter > 0 ? MainWorker.CloseDate[MainWorker.HistoryCounter - 1] : "") + " | " + listView1.Items.Count.ToString("N0") + " Listed";
             // Without symbols, the share listed is left out of the text.
             if(MainWorker.SymbolCounter > 0)
                 sLine = sLine + " of " + MainWorker.SymbolCounter.ToString() + " = " + ((double)listView1.Items.Count / (double)MainWorker.SymbolCounter).ToString("P1");
@@ -473,6 +473,7 @@ namespace ZalleDor
                   f1.GCounter = val - 1;
 
                 f1.ShowDialog();
+                f1.Dispose();
                
             }
             

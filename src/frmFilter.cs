@@ -26,11 +26,9 @@ namespace ZalleDor
             chk20DayOVBAvgAt1YRMax.Checked = MainWorker.fltrRequireOBV20DayAvgAt12MonthPeak;
             chkDipEmergenceInLast8Days.Checked = MainWorker.fltrDipEmergenceInLast8Days;
 
-            // MainWorker holds fractions and the boxes show percents. "N0" rounds to a whole
-            // number, so 0.154 shows as "15" and is saved back as 0.15 on close.
-            txt9MoTrendVar.Text = (MainWorker.fltr9MOTrendVar * 100).ToString("N0");
-            // No format is given here, so fractional percents survive a round trip, unlike the
-            // trend variance box.
+            // MainWorker holds fractions and the boxes show percents. No format is given, so
+            // fractional percents survive a round trip: 0.154 shows as "15.4".
+            txt9MoTrendVar.Text = (MainWorker.fltr9MOTrendVar * 100).ToString();
             txtLineOfBestFit.Text = (MainWorker.fltrLineOfBestFitVal * 100).ToString();
             txtMom.Text = MainWorker.fltrMomentumScore.ToString();
             chkPriceLT20DayMA.Checked = MainWorker.fltrPriceLT20DaySMA;

@@ -119,12 +119,14 @@ namespace ZalleDor
 
             if (MainWorker.HistoryCounter > 0)
             {
+                // A history of one row has no previous close, so its change shows as 0.
+                double dayChange = MainWorker.HistoryCounter > 1 ? (MainWorker.ClosePrice[MainWorker.HistoryCounter - 1] - MainWorker.ClosePrice[MainWorker.HistoryCounter - 2]) / MainWorker.ClosePrice[MainWorker.HistoryCounter - 2] : 0;
                 string title =
                     MainWorker.Symbols[GCounter] + "   " +
                     MainWorker.Name[GCounter] + "   " +
                     MainWorker.Category[GCounter] + "   " +
                     MainWorker.ClosePrice[MainWorker.HistoryCounter - 1].ToString("C2") + "   " +
-                    ((MainWorker.ClosePrice[MainWorker.HistoryCounter - 1] - MainWorker.ClosePrice[MainWorker.HistoryCounter - 2]) / MainWorker.ClosePrice[MainWorker.HistoryCounter - 2]).ToString("P2") + "   " +
+                    dayChange.ToString("P2") + "   " +
                     MainWorker.CloseDate[MainWorker.HistoryCounter - 1];
                 // A symbol found outside the list has no name or category row, so its title omits
                 // them.
@@ -132,7 +134,7 @@ namespace ZalleDor
                     title =
                     symbol + "   " +
                     MainWorker.ClosePrice[MainWorker.HistoryCounter - 1].ToString("C2") + "   " +
-                    ((MainWorker.ClosePrice[MainWorker.HistoryCounter - 1] - MainWorker.ClosePrice[MainWorker.HistoryCounter - 2]) / MainWorker.ClosePrice[MainWorker.HistoryCounter - 2]).ToString("P2") + "   " +
+                    dayChange.ToString("P2") + "   " +
                     MainWorker.CloseDate[MainWorker.HistoryCounter - 1];
 
                 Text = title;
@@ -199,7 +201,8 @@ namespace ZalleDor
 
 
 
-                if (MainWorker.HistoryCounter > 0)
+                // A single row has no line to draw.
+                if (MainWorker.HistoryCounter > 1)
                 {
                     bool b3 = DateTime.TryParse(MainWorker.CloseDate[1], out EndDate);
                     bool b4 = DateTime.TryParse(MainWorker.CloseDate[MainWorker.HistoryCounter - 1], out StartDate);
@@ -215,8 +218,11 @@ namespace ZalleDor
                         for (int i = StartingGraphNumber; i < MainWorker.HistoryCounter; i++)
                         {
                             if (MainWorker.ClosePrice[i] < yMin) yMin = MainWorker.ClosePrice[i];
-                            if (MainWorker.ClosePrice[i] > yMax) yMax = MainWorker.ClosePrice[i];
-                        }
+                                if (MainWorker.ClosePrice[i] > yMax) yMax = MainWorker.ClosePrice[i];
+                            }
+                            // A flat window, as for a constant-price fund, gets a range of 1 either side, so the
+                            // scale stays finite and the line sits in the middle.
+                            if (yMax == yMin) { yMin -= 1; yMax += 1; }
 
                         // xIncrement is pixels per history row. For example, 1892 - 92 = 1800 px
                         // over 756 rows gives about 2.38 px.
@@ -277,6 +283,7 @@ namespace ZalleDor
                             Pen p1 = new Pen(Color.DeepSkyBlue, width);
 
                             FG.DrawLine(p1, startX, startY, endX, endY);
+                            p1.Dispose();
 
                             startX = endX;
                             startY = endY;
@@ -301,6 +308,7 @@ namespace ZalleDor
                                 {
                                     p1 = new Pen(Color.Green, 1);
                                     FG.DrawLine(p1, startX50, startY50, endX50, endY50);
+                                    p1.Dispose();
                                 }
 
                                 startX50 = endX50;
@@ -328,6 +336,7 @@ namespace ZalleDor
                                 {
                                     p1 = new Pen(Color.Brown, 1);
                                     FG.DrawLine(p1, startX200, startY200, endX200, endY200);
+                                    p1.Dispose();
                                 }
 
 
@@ -391,6 +400,7 @@ namespace ZalleDor
                                     // skipped rather than drawn over other panels.
                                     if (endY < lblX.Top && endY > lblXTop.Top)
                                         FG.DrawLine(p1, startX, startY, endX, endY);
+                                    p1.Dispose();
                                     startX = endX;
                                     startY = endY;
                                     progressingPrice = progressingPrice + step;
@@ -508,6 +518,7 @@ namespace ZalleDor
                                 Pen p1 = new Pen(Color.Green, width);
 
                                 FG.DrawLine(p1, startX, startY, endX, endY);
+                                p1.Dispose();
 
                                 startX = endX;
                                 startY = endY;
@@ -526,6 +537,7 @@ namespace ZalleDor
                                 Pen p1 = new Pen(Color.Red, width);
 
                                 FG.DrawLine(p1, startX, startY, endX, endY);
+                                p1.Dispose();
 
                                 startX = endX;
                                 startY = endY;
@@ -563,6 +575,7 @@ namespace ZalleDor
 
                                 Pen p1 = new Pen(Color.BurlyWood, width);
                                 FG.DrawLine(p1, startX, startY, endX, endY);
+                                p1.Dispose();
 
                                 startX = endX;
                                 startY = endY;
@@ -612,6 +625,7 @@ namespace ZalleDor
 
                                 Pen p1 = new Pen(Color.LightBlue, 1);
                                 FG.DrawLine(p1, startX, startY, endX, endY);
+                                p1.Dispose();
 
                                 startX = endX;
                                 startY = endY;
@@ -645,6 +659,7 @@ namespace ZalleDor
 
                                 Pen p1 = new Pen(Color.Green, 1);
                                 FG.DrawLine(p1, startX, startY, endX, endY);
+                                p1.Dispose();
 
                                 startX = endX;
                                 startY = endY;
@@ -667,6 +682,7 @@ namespace ZalleDor
 
                                 Pen p1 = new Pen(Color.Pink, 1);
                                 FG.DrawLine(p1, startX, startY, endX, endY);
+                                p1.Dispose();
 
                                 startX = endX;
                                 startY = endY;
@@ -681,7 +697,7 @@ namespace ZalleDor
             else
             {
                 // A HistoryCounter of zero is reported as a missing history file.
-                Text = "History file for " + MainWorker.Symbols[GCounter] + " not found.";
+                Text = "History file for " + (symbol != "" ? symbol : MainWorker.Symbols[GCounter]) + " not found.";
                 lblTitle.Text = Text;
             }
         }
@@ -732,13 +748,14 @@ namespace ZalleDor
             // This scans back from the newest row and stops at the first row older than the
             // cutoff, so the range starts on the row after it. Rows are read as oldest first. A
             // date that fails to parse becomes DateTime.MinValue, which is older than any cutoff
-            // and ends the scan there. If no row is older, StartingGraphNumber stays 0.
+            // and ends the scan there. If no row is older, StartingGraphNumber stays 0. If even the
+            // newest row is older, the range keeps that newest row.
             for (int i = MainWorker.HistoryCounter - 1; i > 0; i--)
             {
                 DateTime.TryParse(MainWorker.CloseDate[i], out historyDate);
                 if (historyDate < grapheStartTime)
                 {
-                    StartingGraphNumber = i + 1;
+                    StartingGraphNumber = Math.Min(i + 1, MainWorker.HistoryCounter - 1);
                     break;
                 }
             }
@@ -759,7 +776,7 @@ namespace ZalleDor
 
             Rectangle rect = this.Bounds;
 
-            CaptureImage(Point.Empty, Point.Empty, rect);
+            CaptureImage(rect.Location, Point.Empty, rect);
 
             Application.DoEvents();
 
@@ -899,6 +916,8 @@ namespace ZalleDor
             Graphics FG = CreateGraphics();
             Pen p1 = new Pen(Color.Yellow, 1);
             FG.DrawLine(p1, MouseX, lblXTop.Top, MouseX, lblAbsoluteBottom.Top);
+            p1.Dispose();
+            FG.Dispose();
         }
 
         private void btnPrevious_Click(object sender, EventArgs e)
@@ -1108,7 +1127,7 @@ namespace ZalleDor
 
             Rectangle rect = this.Bounds;
 
-            CaptureImage(Point.Empty, Point.Empty, rect);
+            CaptureImage(rect.Location, Point.Empty, rect);
 
             Application.DoEvents();
 

@@ -112,7 +112,7 @@ namespace ZalleDor
 
             string Header = MainWorker.Symbols[GCounter] + "   " + MainWorker.Name[GCounter] + "   " + MainWorker.Category[GCounter] + "   " +
                 MainWorker.Close[GCounter].ToString("C2") + "   " + MainWorker.Change[GCounter].ToString("P2") + "   Yield = "
-                + tmpYield.ToString("P2") + "    PE = " + tmpPE.ToString("N0") + "   " + MainWorker.CloseDate[MainWorker.HistoryCounter - 1];
+                + tmpYield.ToString("P2") + "    PE = " + tmpPE.ToString("N0") + "   " + (MainWorker.HistoryCounter > 0 ? MainWorker.CloseDate[MainWorker.HistoryCounter - 1] : "");
             this.Text = "Projections for - " + Header;
             lblDescription.Text = Header;
             listView1.Items.Clear();
@@ -698,9 +698,13 @@ namespace ZalleDor
             DateTime tmpHistDate = DateTime.Now;
 
             int indx = 4;
-            stkHigh[4] = 0;
-            // Sentinels: a year with no prices keeps a high of 0 and a low of 1,000,000,000.
-            stkLow[4] = 1000000000;
+            // Sentinels: a year with no prices keeps a high of 0 and a low of 1,000,000,000. All five
+            // years are reset, so a short history keeps none of the previous stock's prices.
+            for (int y = 0; y < 5; y++)
+            {
+                stkHigh[y] = 0;
+                stkLow[y] = 1000000000;
+            }
             // Walks from the newest record back. This assumes CloseDate runs oldest to newest by
             // index.
             for (int x = MainWorker.HistoryCounter - 1; x > 0; x--)
