@@ -193,10 +193,11 @@ namespace ZalleDor
             string StartTag = "<" + fieldtag.ToUpper() + ">";
             string EndTag = "</" + fieldtag.ToUpper() + ">";
 
-            int FirstIndex = preferenceData.IndexOf(StartTag) + StartTag.Length;
+            int FirstIndex = preferenceData.IndexOf(StartTag);
             int SecondIndex = preferenceData.IndexOf(EndTag);
             if (FirstIndex > -1 && SecondIndex > -1)
             {
+                FirstIndex += StartTag.Length;
                 return preferenceData.Substring(FirstIndex, SecondIndex - FirstIndex);
             }
             else

@@ -1113,7 +1113,7 @@ namespace ZalleDor
                     int.TryParse(settingsFile.GetUserPerferences("Width", ""), out FormList.Formlist[qFormIndex].LastUsedWidth);
                     int.TryParse(settingsFile.GetUserPerferences("Height", ""), out FormList.Formlist[qFormIndex].LastUsedHeight);
                     int.TryParse(settingsFile.GetUserPerferences("LastMonitorUsedWidth", ""), out FormList.Formlist[qFormIndex].LastUsedMonitorWidth);
-                    int.TryParse(settingsFile.GetUserPerferences("LastMonitorUsedHeight", ""), out FormList.Formlist[qFormIndex].LastUsedMonitorHeight);
+                    int.TryParse(settingsFile.GetUserPerferences("LastMonitorUSedHeight", ""), out FormList.Formlist[qFormIndex].LastUsedMonitorHeight);
 
                     int screenTop = SystemInformation.VirtualScreen.Top;
                     int screenLeft = SystemInformation.VirtualScreen.Left;

@@ -32,13 +32,13 @@ namespace ZalleDor.Tests
 
         /// <summary>
         /// Writes a price file in the program's format: one weekday a row, oldest first, ending
-        /// yesterday. High and low sit 1% either side of the close.
+        /// daysAgo days before today. High and low sit 1% either side of the close.
         /// </summary>
-        public static void WritePrices(string folder, string symbol, IList<double> closes, double volume = 1000000)
+        public static void WritePrices(string folder, string symbol, IList<double> closes, double volume = 1000000, int daysAgo = 1)
         {
             Directory.CreateDirectory(folder);
             StringBuilder sb = new StringBuilder("<TICKER>,<PER>,<DATE>,<TIME>,<OPEN>,<HIGH>,<LOW>,<CLOSE>,<VOL>,<OPENINT>\n");
-            DateTime day = DateTime.Today.AddDays(-1);
+            DateTime day = DateTime.Today.AddDays(-daysAgo);
             List<DateTime> days = new List<DateTime>();
             while (days.Count < closes.Count)
             {
@@ -112,6 +112,27 @@ namespace ZalleDor.Tests
         }
 
         public static T Find<T>(Control parent, string name) where T : Control => (T)parent.Controls.Find(name, true)[0];
+
+        /// <summary>
+        /// Runs action, closing each message box that opens meanwhile, and returns their texts.
+        /// </summary>
+        public static List<string> MessageBoxes(Action action)
+        {
+            List<string> texts = new List<string>();
+            Timer t = new Timer { Interval = 100 };
+            t.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    texts.Add((string)f.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(f));
+                    f.Close();
+                }
+            };
+            t.Start();
+            try { action(); }
+            finally { t.Dispose(); }
+            return texts;
+        }
 
         public static List<string> Row(ListView l, int index) => l.Items[index].SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text).ToList();
     }

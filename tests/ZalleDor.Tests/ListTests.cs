@@ -35,6 +35,29 @@ namespace ZalleDor.Tests
         }
 
         [Fact]
+        public void OpenList_GivesSymbolOnlyRowsDefaults_AndHeldRowsWithoutHistoryNoClose()
+        {
+            string data = Helpers.NewFolder();
+            Helpers.WritePrices(Path.Combine(data, "s"), "KO", Helpers.Series(30, i => 50 + i));
+            Helpers.WritePrices(Path.Combine(data, "s"), "EMPTY", new double[0]);
+            MainWorker.CreateDataPathSubdirectoryList(data);
+            string held = "\",\"1\",\"10\",\"0\",\"500\",\"2020-01-02\",\"Held\",\"0\",\"0\",\"\",\"\",\"S\",\"0\",\"0\",\"0\",\"0\",\"0\",\"0\",\"\",\"0\",\"\",\"0\",\"0\"\r\n";
+            Helpers.OpenList("AAPL", "MSFT");
+            MainWorker.Name[0] = "Apple Inc.";
+            MainWorker.InvestmentType[0] = "M";
+            string file = Path.Combine(Helpers.NewFolder(), "held.lst");
+            File.WriteAllText(file, "\"IBM\"\r\n\"KO\",\"Coke" + held + "\"GONE\",\"Gone" + held + "\"EMPTY\",\"Empty" + held);
+
+            var messages = Helpers.MessageBoxes(() => MainWorker.OpenList(file));
+
+            Assert.Equal(new[] { "File not found for GONE" }, messages);
+            Assert.Equal(4, MainWorker.SymbolCounter);
+            Assert.Equal(new[] { "IBM", "", "S" }, new[] { MainWorker.Symbols[0], MainWorker.Name[0], MainWorker.InvestmentType[0] });
+            Assert.Equal(new[] { 79.0, 0, 0 }, new[] { MainWorker.Close[1], MainWorker.Close[2], MainWorker.Close[3] });
+            Assert.Equal("EMPTY", MainWorker.Symbols[3]);
+        }
+
+        [Fact]
         public void SaveList_ThenOpenList_ReadsTheSameRowsBack()
         {
             Helpers.OpenList("AAPL", "MSFT");
