@@ -116,7 +116,12 @@ namespace ZalleDor.Tests
         /// <summary>
         /// Runs action, closing each message box that opens meanwhile, and returns their texts.
         /// </summary>
-        public static List<string> MessageBoxes(Action action)
+        public static List<string> MessageBoxes(Action action) => MessageBoxes(texts => action());
+
+        /// <summary>
+        /// The same, with the texts so far handed to action, so it can wait for a message.
+        /// </summary>
+        public static List<string> MessageBoxes(Action<List<string>> action)
         {
             List<string> texts = new List<string>();
             Timer t = new Timer { Interval = 100 };
@@ -129,7 +134,7 @@ namespace ZalleDor.Tests
                 }
             };
             t.Start();
-            try { action(); }
+            try { action(texts); }
             finally { t.Dispose(); }
             return texts;
         }
