@@ -157,7 +157,11 @@ namespace ZalleDor.Tests
         [Fact]
         public void Projection_BuildsTheTableFromTheFinancialsPageAndThePriceHistory()
         {
-            Helpers.OpenList("KO");
+            Helpers.OpenList("KO", "SPY", "MSFT");
+            MainWorker.InvestmentType[1] = "M";
+            string recent = Helpers.NewFolder();
+            Helpers.WritePrices(recent, "MSFT", Helpers.Series(300, i => 300 + i));
+            MainWorker.dataSubDirectories.Insert(0, recent);
             MainWorker.OpenPriceHistory("KO");
             frmProjection f = new frmProjection { GCounter = 0 };
             f.Show();
@@ -174,6 +178,12 @@ namespace ZalleDor.Tests
             Assert.Equal(lastYear.Max().ToString("C2"), Helpers.Row(l, 5)[5]);
             Assert.Equal(lastYear.Min().ToString("C2"), Helpers.Row(l, 6)[5]);
             Assert.Contains("KO", f.Text);
+
+            // Next skips the fund; a history of just over a year leaves the older years empty.
+            Helpers.Click(f, "btnNext_Click");
+            Assert.StartsWith("Projections for - MSFT ", f.Text);
+            Assert.Equal(new[] { "$0.00", "$0.00", "$0.00", "$0.00" }, Helpers.Row(l, 5).Skip(1).Take(4));
+            Assert.Equal("$1,000,000,000.00", Helpers.Row(l, 6)[1]);
             f.Close();
         }
 

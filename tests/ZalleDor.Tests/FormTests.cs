@@ -42,6 +42,50 @@ namespace ZalleDor.Tests
         }
 
         [Fact]
+        public void Chart_DrawsFlatOneRowAndStaleHistories_AndFindNamesTheSymbolAskedFor()
+        {
+            string data = Path.Combine(Helpers.NewFolder(), "s");
+            Helpers.WritePrices(data, "FLAT", Helpers.Series(300, i => 20));
+            Helpers.WritePrices(data, "ONE", Helpers.Series(1, i => 30));
+            Helpers.WritePrices(data, "OLD", Helpers.Series(300, i => 40 + i), daysAgo: 4 * 365);
+            MainWorker.CreateDataPathSubdirectoryList(Path.GetDirectoryName(data));
+            Helpers.OpenList("FLAT", "ONE", "OLD");
+            frmGraph f = new frmGraph();
+            f.Show();
+
+            var titles = new[] { 0, 1, 2 }.Select(row =>
+            {
+                f.GCounter = row;
+                Helpers.Click(f, "timer1_Tick");
+                return f.Text;
+            }).ToList();
+            Assert.StartsWith("FLAT   ", titles[0]);
+            Assert.StartsWith("ONE   ", titles[1]);
+            Assert.Contains("   $30.00   0.00 %   ", titles[1]);
+            Assert.StartsWith("OLD   ", titles[2]);
+
+            string answer = "";
+            Timer t = new Timer { Interval = 100 };
+            t.Tick += (s, e) =>
+            {
+                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.Text == "Symbol?");
+                if (box == null) return;
+                box.Controls.OfType<TextBox>().First().Text = answer;
+                ((Button)box.AcceptButton).PerformClick();
+            };
+            t.Start();
+            answer = "one";
+            Helpers.Click(f, "btnFind_Click");
+            Assert.Equal(1, f.GCounter);
+            answer = "NOSUCH";
+            var messages = Helpers.MessageBoxes(() => Helpers.Click(f, "btnFind_Click"));
+            t.Dispose();
+            Assert.Equal(new[] { "File not found for NOSUCH" }, messages);
+            Assert.Equal("History file for NOSUCH not found.", f.Text);
+            f.Close();
+        }
+
+        [Fact]
         public void Chart_NextAndPrevious_PageOnlyThroughTheFilteredSymbols()
         {
             Data("AAPL", "KO", "MSFT");
@@ -65,14 +109,17 @@ namespace ZalleDor.Tests
             string data = Helpers.NewFolder();
             Helpers.WritePrices(Path.Combine(data, "s"), "UP", Helpers.Series(300, i => 50 + i * 0.2));
             Helpers.WritePrices(Path.Combine(data, "s"), "DOWN", Helpers.Series(300, i => 150 - i * 0.2));
+            Helpers.WritePrices(Path.Combine(data, "s"), "EMPTY", new double[0]);
             MainWorker.CreateDataPathSubdirectoryList(data);
             MainWorker.userPathSettings = Helpers.Profile;
-            Helpers.OpenList("DOWN", "UP");
+            Helpers.OpenList("DOWN", "UP", "EMPTY");
+            MainWorker.fltr9MOTrendVar = 0.154;
 
             frmFilter ff = new frmFilter();
             ff.Show();
             Helpers.Click(ff, "btnAroon_Click");
             ff.Close();
+            Assert.Equal(0.154, MainWorker.fltr9MOTrendVar, 10);
             Assert.True(MainWorker.fltrAroonGreen && MainWorker.fltrPositive90DayOBV);
             Assert.False(MainWorker.fltrMomentumRequired || MainWorker.fltrPriceGT200DayMA || MainWorker.fltr9MOTrendRequired);
 
@@ -80,7 +127,7 @@ namespace ZalleDor.Tests
             fa.Show();
             ListView l = Helpers.Find<ListView>(fa, "listView1");
             Assert.Equal(new[] { "2 UP" }, l.Items.Cast<ListViewItem>().Select(x => x.SubItems[0].Text + " " + x.SubItems[1].Text));
-            Assert.EndsWith("1 Listed of 2 = 50.0 % | 90 Day OBV+ | Aroon+", fa.Text);
+            Assert.EndsWith(" | 1 Listed of 3 = 33.3 % | 90 Day OBV+ | Aroon+", fa.Text);
             fa.Close();
 
             MainWorker.SaveSettings();
