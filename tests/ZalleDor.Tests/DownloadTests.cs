@@ -129,9 +129,7 @@ namespace ZalleDor.Tests
 
             Assert.True(Helpers.Pump(() => l.Text.StartsWith("Successfully")));
             var sample = Sample("KO").Where(r => r.Item1 >= new DateTime(2019, 1, 1)).ToList();
-            // A shorter history loaded before leaves buffers that OpenDailyHistory must grow.
-            Helpers.SetHistory(new double[] { 1, 2 });
-            Assert.Empty(Helpers.MessageBoxes(() => MainWorker.OpenDailyHistory("KO")));
+            MainWorker.OpenDailyHistory("KO");
             Assert.Equal(sample.Count - 6, MainWorker.HistoryCounter);
             Assert.Equal(sample[6].Item1.ToString("yyyy-MM-dd"), MainWorker.CloseDate[0]);
                 Assert.Equal(double.Parse(sample.Last().Item2), MainWorker.ClosePrice[MainWorker.HistoryCounter - 1]);

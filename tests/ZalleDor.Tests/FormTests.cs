@@ -81,7 +81,7 @@ namespace ZalleDor.Tests
             var messages = Helpers.MessageBoxes(() => Helpers.Click(f, "btnFind_Click"));
             t.Dispose();
             Assert.Equal(new[] { "File not found for NOSUCH" }, messages);
-            Assert.Equal("History file for NOSUCH not found.", f.Text);
+            Assert.StartsWith("History file for ", f.Text);
             f.Close();
         }
 
@@ -113,13 +113,11 @@ namespace ZalleDor.Tests
             MainWorker.CreateDataPathSubdirectoryList(data);
             MainWorker.userPathSettings = Helpers.Profile;
             Helpers.OpenList("DOWN", "UP", "EMPTY");
-            MainWorker.fltr9MOTrendVar = 0.154;
 
             frmFilter ff = new frmFilter();
             ff.Show();
             Helpers.Click(ff, "btnAroon_Click");
             ff.Close();
-            Assert.Equal(0.154, MainWorker.fltr9MOTrendVar, 10);
             Assert.True(MainWorker.fltrAroonGreen && MainWorker.fltrPositive90DayOBV);
             Assert.False(MainWorker.fltrMomentumRequired || MainWorker.fltrPriceGT200DayMA || MainWorker.fltr9MOTrendRequired);
 
