@@ -218,11 +218,11 @@ namespace ZalleDor
                         for (int i = StartingGraphNumber; i < MainWorker.HistoryCounter; i++)
                         {
                             if (MainWorker.ClosePrice[i] < yMin) yMin = MainWorker.ClosePrice[i];
-                                if (MainWorker.ClosePrice[i] > yMax) yMax = MainWorker.ClosePrice[i];
-                            }
-                            // A flat window, as for a constant-price fund, gets a range of 1 either side, so the
-                            // scale stays finite and the line sits in the middle.
-                            if (yMax == yMin) { yMin -= 1; yMax += 1; }
+                            if (MainWorker.ClosePrice[i] > yMax) yMax = MainWorker.ClosePrice[i];
+                        }
+                        // A flat window, as for a constant-price fund, gets a range of 1 either side, so the
+                        // scale stays finite and the line sits in the middle.
+                        if (yMax == yMin) { yMin -= 1; yMax += 1; }
 
                         // xIncrement is pixels per history row. For example, 1892 - 92 = 1800 px
                         // over 756 rows gives about 2.38 px.

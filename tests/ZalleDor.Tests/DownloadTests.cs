@@ -107,14 +107,14 @@ namespace ZalleDor.Tests
                 "<Sales>\"38655000000\",\"43004000000\",\"45754000000\",\"47061000000\",\"48020000000\"</Sales>\r\n" +
                 "<EPS>\"2.26\",\"2.20\",\"2.48\",\"2.47\",\"2.82\"</EPS>\r\n" +
                 "<SharesOut>\"4315000000\",\"4328000000\",\"4323000000\",\"4308000000\",\"4300000000\"</SharesOut>\r\n" +
-                    "<EBITDA>\"-\",\"-\",\"-\",\"-\",\"-\"</EBITDA>\r\n",
-                    File.ReadAllText(Path.Combine(history, "KO.hst")));
+                "<EBITDA>\"-\",\"-\",\"-\",\"-\",\"-\"</EBITDA>\r\n",
+                File.ReadAllText(Path.Combine(history, "KO.hst")));
 
-                // A page that cannot be had leaves every row but the year empty.
-                Assert.Contains("NOSUCH", Assert.Single(messages));
-                string none = "\"\",\"\",\"\",\"\",\"\"";
-                Assert.Equal("<SYMBOL>NOSUCH</SYMBOL>\r\n<Dates>\"0\",\"\",\"\",\"\",\"\"</Dates>\r\n<Sales>" + none + "</Sales>\r\n<EPS>" + none +
-                    "</EPS>\r\n<SharesOut>" + none + "</SharesOut>\r\n<EBITDA>" + none + "</EBITDA>\r\n", File.ReadAllText(Path.Combine(history, "NOSUCH.hst")));
+            // A page that cannot be had leaves every row but the year empty.
+            Assert.Contains("NOSUCH", Assert.Single(messages));
+            string none = "\"\",\"\",\"\",\"\",\"\"";
+            Assert.Equal("<SYMBOL>NOSUCH</SYMBOL>\r\n<Dates>\"0\",\"\",\"\",\"\",\"\"</Dates>\r\n<Sales>" + none + "</Sales>\r\n<EPS>" + none +
+                "</EPS>\r\n<SharesOut>" + none + "</SharesOut>\r\n<EBITDA>" + none + "</EBITDA>\r\n", File.ReadAllText(Path.Combine(history, "NOSUCH.hst")));
         }
 
         [Fact]
@@ -132,25 +132,25 @@ namespace ZalleDor.Tests
             MainWorker.OpenDailyHistory("KO");
             Assert.Equal(sample.Count - 6, MainWorker.HistoryCounter);
             Assert.Equal(sample[6].Item1.ToString("yyyy-MM-dd"), MainWorker.CloseDate[0]);
-                Assert.Equal(double.Parse(sample.Last().Item2), MainWorker.ClosePrice[MainWorker.HistoryCounter - 1]);
+            Assert.Equal(double.Parse(sample.Last().Item2), MainWorker.ClosePrice[MainWorker.HistoryCounter - 1]);
 
-                File.WriteAllText(Path.Combine(history, "KO.csv"), "Date,Open,High,Low,Close,Volume\r\n");
-                string[] saved = File.ReadAllLines(Path.Combine(history, "KO.us.txt"));
-                string[] merged = MainWorker.MergeWithHistory("KO", "timestamp,open,high,low,close,volume\n2099-01-02,1,2,0.5,1.5,100\n")
-                    .Split(new[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries);
-                Assert.Equal(new[] { saved[0], "2099-01-02,1,2,0.5,1.5,100", saved[1] }, merged.Take(3));
-                Assert.Equal(saved.Length + 1, merged.Length);
+            File.WriteAllText(Path.Combine(history, "KO.csv"), "Date,Open,High,Low,Close,Volume\r\n");
+            string[] saved = File.ReadAllLines(Path.Combine(history, "KO.us.txt"));
+            string[] merged = MainWorker.MergeWithHistory("KO", "timestamp,open,high,low,close,volume\n2099-01-02,1,2,0.5,1.5,100\n")
+                .Split(new[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries);
+            Assert.Equal(new[] { saved[0], "2099-01-02,1,2,0.5,1.5,100", saved[1] }, merged.Take(3));
+            Assert.Equal(saved.Length + 1, merged.Length);
 
-                // A file that cannot be written is reported, not thrown.
-                l.Text = "";
-                var messages = Helpers.MessageBoxes(shown =>
-                {
-                    MainWorker.DownloadIndividualHistoryFromStooq("KO", Path.Combine(history, "no such folder", "KO.us.txt"), l);
-                    Assert.True(Helpers.Pump(() => shown.Count > 0));
-                });
-                Assert.Contains("no such folder", Assert.Single(messages));
-                Assert.StartsWith("Downloading from: ", l.Text);
-            }
+            // A file that cannot be written is reported, not thrown.
+            l.Text = "";
+            var messages = Helpers.MessageBoxes(shown =>
+            {
+                MainWorker.DownloadIndividualHistoryFromStooq("KO", Path.Combine(history, "no such folder", "KO.us.txt"), l);
+                Assert.True(Helpers.Pump(() => shown.Count > 0));
+            });
+            Assert.Contains("no such folder", Assert.Single(messages));
+            Assert.StartsWith("Downloading from: ", l.Text);
+        }
 
         [Fact]
         public void Projection_BuildsTheTableFromTheFinancialsPageAndThePriceHistory()

@@ -42,7 +42,7 @@ namespace ZalleDor.Tests
         }
 
         [Fact]
-        public void Chart_DrawsFlatOneRowAndStaleHistories_AndFindNamesTheSymbolAskedFor()
+        public void Chart_DrawsFlatOneRowAndStaleHistories_AndFindReportsAMissingHistory()
         {
             string data = Path.Combine(Helpers.NewFolder(), "s");
             Helpers.WritePrices(data, "FLAT", Helpers.Series(300, i => 20));

@@ -42,10 +42,10 @@ namespace ZalleDor.Tests
             Label inherits = new Label { Name = "inherits", Size = new Size(100, 20) };
             Label own = new Label { Name = "own", Size = new Size(100, 20), Font = new Font("Arial", 10) };
             f.Controls.AddRange(new Control[] { inherits, own });
-            float ratio = Screen.PrimaryScreen.WorkingArea.Height / 1040f;
+            // The display's height must differ from the designed 1040 for any scaling to happen.
+            Assert.NotEqual(1040, Screen.PrimaryScreen.WorkingArea.Height);
             float formSize = f.Font.Size;
             FormResize.Resize(f, 0, 0, 800, 520, true, true, "", false);
-            Assert.NotEqual(1f, ratio);
             Assert.Equal(f.Font.Size, inherits.Font.Size);
             Assert.Equal(10 * f.Font.Size / formSize, own.Font.Size, 3);
             f.Dispose();
