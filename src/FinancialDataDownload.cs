@@ -34,7 +34,7 @@ namespace ZalleDor
                 {
                     string QSym = MainWorker.Symbols[i];  //Gets the Symbol of the company we are downloading info about.
                     string qURL = "http://www.marketwatch.com/investing/stock/" + MainWorker.Symbols[i] + "/financials"; //This creates tIE Variable with the Stock in question.
-                    string OutPru = "<SYMBOL>" + QSym + "</SYMBOL>\r\n"; //The output variable we are using for the HTML Data we've downloaded.
+                    string Output = "<SYMBOL>" + QSym + "</SYMBOL>\r\n"; //The output variable we are using for the HTML Data we've downloaded.
                     l.Text = "Starting Download of " + QSym + " now!";
                     // Lets the label repaint before the blocking download on the UI thread.
                     System.Windows.Forms.Application.DoEvents();
@@ -47,27 +47,27 @@ namespace ZalleDor
                     tLine[0]="Date";
                     tLine[1] = ReturnLastYear(html);
                     // A failed parse, or the "0" fallback, leaves 0, so slots 2 to 5 stay null.
-                    int dont_care = 0; int.TryParse(tLine[1], out dont_care);
-                    if (dont_care > 0)
+                    int firstYear = 0; int.TryParse(tLine[1], out firstYear);
+                    if (firstYear > 0)
                     {
                         for (int j = 1; j < 5; j++)
                         {
                             // A first year Y fills slots 2 to 5 with Y+1 to Y+4.
-                            tLine[j + 1] = (dont_care + j).ToString();
+                            tLine[j + 1] = (firstYear + j).ToString();
                         }
                     }
 
-                    OutPru += "<Dates>" + ConcenateLine(tLine) + "</Dates>\r\n";
+                    Output += "<Dates>" + ConcenateLine(tLine) + "</Dates>\r\n";
                     ReturnSpecificValues(html, "Sales/Revenue", ref tLine);
-                    OutPru += "<Sales>" + ConcenateLine(tLine) + "</Sales>\r\n";
+                    Output += "<Sales>" + ConcenateLine(tLine) + "</Sales>\r\n";
                     ReturnSpecificValues(html, "Basic", ref tLine);
-                    OutPru += "<EPS>" + ConcenateLine(tLine) + "</EPS>\r\n";
+                    Output += "<EPS>" + ConcenateLine(tLine) + "</EPS>\r\n";
                     ReturnSpecificValues(html, "Outstanding", ref tLine);
-                    OutPru += "<SharesOut>" + ConcenateLine(tLine) + "</SharesOut>\r\n";
+                    Output += "<SharesOut>" + ConcenateLine(tLine) + "</SharesOut>\r\n";
                     ReturnSpecificValues(html, "ratio_EbitdaGrowth", ref tLine);
-                    OutPru += "<EBITDA>" + ConcenateLine(tLine) + "</EBITDA>\r\n";
+                    Output += "<EBITDA>" + ConcenateLine(tLine) + "</EBITDA>\r\n";
 
-                    FileFunctions.WriteAsciiFile(OutPru, MainWorker.userPathSettings + "\\History\\" + QSym + ".hst", true); //Saves OutPru to the History file.
+                    FileFunctions.WriteAsciiFile(Output, MainWorker.userPathSettings + "\\History\\" + QSym + ".hst", true); //Saves Output to the History file.
 
 
                 }

@@ -13,8 +13,8 @@ namespace ZalleDor
             // and the highest index goes leftmost.
             for (int i2 = c.Controls.Count - 1; i2 > -1; i2--)
             {
-                double leAdd = c.Width * (i / (double)(c.Controls.Count + 1));
-                c.Controls[i2].Left = (int)leAdd;
+                double left = c.Width * (i / (double)(c.Controls.Count + 1));
+                c.Controls[i2].Left = (int)left;
                 i++;
             }
             

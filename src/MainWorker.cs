@@ -775,8 +775,8 @@ namespace ZalleDor
                 qRow[21] = epsGwthNext5Y[i].ToString("P2");
                 if(Shares[i] > 0 && ValueDate[i].Length > 0)
                 {
-                    DateTime tumorrow = DateTime.Now;
-                    TimeSpan daysAgo = tumorrow.Subtract(d);
+                    DateTime now = DateTime.Now;
+                    TimeSpan daysAgo = now.Subtract(d);
                     qRow[22] = daysAgo.TotalDays.ToString("N0");
                 }
                 else

@@ -71,29 +71,29 @@ namespace ZalleDor
 
             if (MainWorker.HistoryCounter > 0)
             {
-                // yincrement holds the number of row steps in the visible window. Label k uses row
+                // rowSpan holds the number of row steps in the visible window. Label k uses row
                 // StartingGraphNumber + floor(span * k / 18). For example, a span of 756 puts
                 // lblX9 on row 378.
-                double yincrement = MainWorker.HistoryCounter - 1 - StartingGraphNumber;
+                double rowSpan = MainWorker.HistoryCounter - 1 - StartingGraphNumber;
 
                 lblX18.Text = Convert.ToDateTime(MainWorker.CloseDate[MainWorker.HistoryCounter - 1]).ToString("MM/dd/yy");
-                lblX17.Text = Convert.ToDateTime(MainWorker.CloseDate[(int)(yincrement / 18 * 17) + StartingGraphNumber]).ToString("MM/dd/yy");
-                lblX16.Text = Convert.ToDateTime(MainWorker.CloseDate[(int)(yincrement / 18 * 16) + StartingGraphNumber]).ToString("MM/dd/yy");
-                lblX15.Text = Convert.ToDateTime(MainWorker.CloseDate[(int)(yincrement / 18 * 15) + StartingGraphNumber]).ToString("MM/dd/yy");
-                lblX14.Text = Convert.ToDateTime(MainWorker.CloseDate[(int)(yincrement / 18 * 14) + StartingGraphNumber]).ToString("MM/dd/yy");
-                lblX13.Text = Convert.ToDateTime(MainWorker.CloseDate[(int)(yincrement / 18 * 13) + StartingGraphNumber]).ToString("MM/dd/yy");
-                lblX12.Text = Convert.ToDateTime(MainWorker.CloseDate[(int)(yincrement / 18 * 12) + StartingGraphNumber]).ToString("MM/dd/yy");
-                lblX11.Text = Convert.ToDateTime(MainWorker.CloseDate[(int)(yincrement / 18 * 11) + StartingGraphNumber]).ToString("MM/dd/yy");
-                lblX10.Text = Convert.ToDateTime(MainWorker.CloseDate[(int)(yincrement / 18 * 10) + StartingGraphNumber]).ToString("MM/dd/yy");
-                lblX9.Text = Convert.ToDateTime(MainWorker.CloseDate[(int)(yincrement / 18 * 9) + StartingGraphNumber]).ToString("MM/dd/yy");
-                lblX8.Text = Convert.ToDateTime(MainWorker.CloseDate[(int)(yincrement / 18 * 8) + StartingGraphNumber]).ToString("MM/dd/yy");
-                lblX7.Text = Convert.ToDateTime(MainWorker.CloseDate[(int)(yincrement / 18 * 7) + StartingGraphNumber]).ToString("MM/dd/yy");
-                lblX6.Text = Convert.ToDateTime(MainWorker.CloseDate[(int)(yincrement / 18 * 6) + StartingGraphNumber]).ToString("MM/dd/yy");
-                lblX5.Text = Convert.ToDateTime(MainWorker.CloseDate[(int)(yincrement / 18 * 5) + StartingGraphNumber]).ToString("MM/dd/yy");
-                lblX4.Text = Convert.ToDateTime(MainWorker.CloseDate[(int)(yincrement / 18 * 4) + StartingGraphNumber]).ToString("MM/dd/yy");
-                lblX3.Text = Convert.ToDateTime(MainWorker.CloseDate[(int)(yincrement / 18 * 3) + StartingGraphNumber]).ToString("MM/dd/yy");
-                lblX2.Text = Convert.ToDateTime(MainWorker.CloseDate[(int)(yincrement / 18 * 2) + StartingGraphNumber]).ToString("MM/dd/yy");
-                lblX1.Text = Convert.ToDateTime(MainWorker.CloseDate[(int)(yincrement / 18 * 1) + StartingGraphNumber]).ToString("MM/dd/yy");
+                lblX17.Text = Convert.ToDateTime(MainWorker.CloseDate[(int)(rowSpan / 18 * 17) + StartingGraphNumber]).ToString("MM/dd/yy");
+                lblX16.Text = Convert.ToDateTime(MainWorker.CloseDate[(int)(rowSpan / 18 * 16) + StartingGraphNumber]).ToString("MM/dd/yy");
+                lblX15.Text = Convert.ToDateTime(MainWorker.CloseDate[(int)(rowSpan / 18 * 15) + StartingGraphNumber]).ToString("MM/dd/yy");
+                lblX14.Text = Convert.ToDateTime(MainWorker.CloseDate[(int)(rowSpan / 18 * 14) + StartingGraphNumber]).ToString("MM/dd/yy");
+                lblX13.Text = Convert.ToDateTime(MainWorker.CloseDate[(int)(rowSpan / 18 * 13) + StartingGraphNumber]).ToString("MM/dd/yy");
+                lblX12.Text = Convert.ToDateTime(MainWorker.CloseDate[(int)(rowSpan / 18 * 12) + StartingGraphNumber]).ToString("MM/dd/yy");
+                lblX11.Text = Convert.ToDateTime(MainWorker.CloseDate[(int)(rowSpan / 18 * 11) + StartingGraphNumber]).ToString("MM/dd/yy");
+                lblX10.Text = Convert.ToDateTime(MainWorker.CloseDate[(int)(rowSpan / 18 * 10) + StartingGraphNumber]).ToString("MM/dd/yy");
+                lblX9.Text = Convert.ToDateTime(MainWorker.CloseDate[(int)(rowSpan / 18 * 9) + StartingGraphNumber]).ToString("MM/dd/yy");
+                lblX8.Text = Convert.ToDateTime(MainWorker.CloseDate[(int)(rowSpan / 18 * 8) + StartingGraphNumber]).ToString("MM/dd/yy");
+                lblX7.Text = Convert.ToDateTime(MainWorker.CloseDate[(int)(rowSpan / 18 * 7) + StartingGraphNumber]).ToString("MM/dd/yy");
+                lblX6.Text = Convert.ToDateTime(MainWorker.CloseDate[(int)(rowSpan / 18 * 6) + StartingGraphNumber]).ToString("MM/dd/yy");
+                lblX5.Text = Convert.ToDateTime(MainWorker.CloseDate[(int)(rowSpan / 18 * 5) + StartingGraphNumber]).ToString("MM/dd/yy");
+                lblX4.Text = Convert.ToDateTime(MainWorker.CloseDate[(int)(rowSpan / 18 * 4) + StartingGraphNumber]).ToString("MM/dd/yy");
+                lblX3.Text = Convert.ToDateTime(MainWorker.CloseDate[(int)(rowSpan / 18 * 3) + StartingGraphNumber]).ToString("MM/dd/yy");
+                lblX2.Text = Convert.ToDateTime(MainWorker.CloseDate[(int)(rowSpan / 18 * 2) + StartingGraphNumber]).ToString("MM/dd/yy");
+                lblX1.Text = Convert.ToDateTime(MainWorker.CloseDate[(int)(rowSpan / 18 * 1) + StartingGraphNumber]).ToString("MM/dd/yy");
                 lblX0.Text = Convert.ToDateTime(MainWorker.CloseDate[StartingGraphNumber]).ToString("MM/dd/yy");
             }
         }
@@ -145,9 +145,9 @@ namespace ZalleDor
                 if (MainWorker.HistoryCounter > 1260)
                 {
                     lblPSR.Visible = true;
-                    double tenYrRet = MainWorker.CompoundAnnualGrowthRate(MainWorker.ClosePrice[MainWorker.HistoryCounter - 1260],
+                    double fiveYrRet = MainWorker.CompoundAnnualGrowthRate(MainWorker.ClosePrice[MainWorker.HistoryCounter - 1260],
                         MainWorker.ClosePrice[MainWorker.HistoryCounter - 1], 5);
-                    lblPSR.Text = "5 Yr Ret: " + tenYrRet.ToString("P1");
+                    lblPSR.Text = "5 Yr Ret: " + fiveYrRet.ToString("P1");
                 }
                 else
                     lblPSR.Visible = false;
@@ -244,9 +244,9 @@ namespace ZalleDor
                         int width = 2;
 
 
-                        // count9 is the row offset from StartingGraphNumber and doubles as the x
-                        // step count.
-                        int count9 = 1;
+                        // rowOffset counts rows from StartingGraphNumber and doubles as the x step
+                        // count.
+                        int rowOffset = 1;
 
 
                         int count50 = 50;
@@ -264,19 +264,19 @@ namespace ZalleDor
                         double total200 = 0;
 
 
-                        // Slots are indexed by count9 and stay zero until a moving average has two
-                        // consecutive values.
-                        double[] Vale50Avg = new double[MainWorker.HistoryCounter - StartingGraphNumber + 1];
-                        double[] Vale200Avg = new double[MainWorker.HistoryCounter - StartingGraphNumber + 1];
+                        // Slots are indexed by rowOffset and stay zero until a moving average has
+                        // two consecutive values.
+                        double[] Growth50Avg = new double[MainWorker.HistoryCounter - StartingGraphNumber + 1];
+                        double[] Growth200Avg = new double[MainWorker.HistoryCounter - StartingGraphNumber + 1];
 
                         double last50 = 0;
                         double last200 = 0;
 
 
-                        count9 = 1;
+                        rowOffset = 1;
                         for (int i = StartingGraphNumber + 1; i < MainWorker.HistoryCounter; i++)
                         {
-                            endX = (int)(xIncrement * count9 + lblX.Location.X);
+                            endX = (int)(xIncrement * rowOffset + lblX.Location.X);
                             double checkYValue = (float)lblX.Top - ((float)((MainWorker.ClosePrice[i] - yMin)) * yIncrement);
                             endY = Convert.ToInt32(checkYValue);
 
@@ -296,7 +296,7 @@ namespace ZalleDor
                             // Adding starts at StartingGraphNumber + 1, and the oldest close is
                             // subtracted after each use, so the close at StartingGraphNumber never
                             // enters the sum.
-                            if (count9 >= count50 && total50 > 0)
+                            if (rowOffset >= count50 && total50 > 0)
                             {
                                 endX50 = endX;
                                 checkYValue = (float)lblX.Top - ((float)((total50 / count50 - yMin)) * yIncrement);
@@ -319,14 +319,14 @@ namespace ZalleDor
                                 // 5010 gives 0.002. The first qualifying day has last50 = 0, so
                                 // slot 50 stays zero and values start at slot 51.
                                 if (last50 > 0)
-                                    Vale50Avg[count9] = (total50 - last50) / last50;
+                                    Growth50Avg[rowOffset] = (total50 - last50) / last50;
                                 last50 = total50;
                                 // The oldest close is dropped after it has been used, so the next
                                 // pass adds its new close to a 49-close sum.
                                 total50 = total50 - MainWorker.ClosePrice[i - count50 + 1];
                             }
 
-                            if (count9 >= count200 && total200 > 0)
+                            if (rowOffset >= count200 && total200 > 0)
                             {
                                 endX200 = endX;
                                 checkYValue = (float)lblX.Top - ((float)((total200 / count200 - yMin)) * yIncrement);
@@ -343,13 +343,13 @@ namespace ZalleDor
                                 startX200 = endX200;
                                 startY200 = endY200;
                                 if (last200 > 0)
-                                    Vale200Avg[count9] = (total200 - last200) / last200;
+                                    Growth200Avg[rowOffset] = (total200 - last200) / last200;
                                 last200 = total200;
                                 total200 = total200 - MainWorker.ClosePrice[i - count200 + 1];
                             }
 
 
-                            count9++;
+                            rowOffset++;
                         }
 
 
@@ -432,7 +432,7 @@ namespace ZalleDor
                             int lowPoint = 0;
 
                             double aroon = 100;
-                            count9 = 0;
+                            rowOffset = 0;
 
                             for (int i = StartingGraphNumber; i < MainWorker.HistoryCounter; i++)
                             {
@@ -491,10 +491,10 @@ namespace ZalleDor
 
                                 // This reduces to 100 minus the days since the extreme. A high 20
                                 // days ago gives 80, and a high today gives 100.
-                                Highrank[count9] = ((aroon - (double)highPoint) / aroon) * aroon;
-                                Lowrank[count9] = ((aroon - (double)lowPoint) / aroon) * aroon;
+                                Highrank[rowOffset] = ((aroon - (double)highPoint) / aroon) * aroon;
+                                Lowrank[rowOffset] = ((aroon - (double)lowPoint) / aroon) * aroon;
 
-                                count9++;
+                                rowOffset++;
                                 highPoint++;
                                 lowPoint++;
                             }
@@ -566,10 +566,10 @@ namespace ZalleDor
 
                             // Unlike the price line, volume starts at offset 0, so it includes the
                             // StartingGraphNumber row.
-                            count9 = 0;
+                            rowOffset = 0;
                             for (int i = StartingGraphNumber; i < MainWorker.HistoryCounter; i++)
                             {
-                                endX = (int)(xIncrement * count9 + lblX.Location.X);
+                                endX = (int)(xIncrement * rowOffset + lblX.Location.X);
                                 double checkYValue = (float)lblXVolume.Top - ((float)((MainWorker.CloseVolume[i] - yMin)) * yIncrement);
                                 endY = Convert.ToInt32(checkYValue);
 
@@ -579,7 +579,7 @@ namespace ZalleDor
 
                                 startX = endX;
                                 startY = endY;
-                                count9++;
+                                rowOffset++;
                             }
                         }
 
@@ -591,20 +591,20 @@ namespace ZalleDor
                         // 11 with volumes 500 and 300, the values are 0, 500, 200. yMin stays at
                         // or below 0 and yMax at or above 0.
                         double[] OBValue = new double[MainWorker.HistoryCounter - StartingGraphNumber + 1];
-                        count9 = 1;
+                        rowOffset = 1;
                         for (int i = StartingGraphNumber + 1; i < MainWorker.HistoryCounter; i++)
                         {
                             if (MainWorker.ClosePrice[i] > MainWorker.ClosePrice[i - 1])
                             {
-                                OBValue[count9] = OBValue[count9 - 1] + MainWorker.CloseVolume[i];
-                                if (OBValue[count9] > yMax) yMax = OBValue[count9];
+                                OBValue[rowOffset] = OBValue[rowOffset - 1] + MainWorker.CloseVolume[i];
+                                if (OBValue[rowOffset] > yMax) yMax = OBValue[rowOffset];
                             }
                             else
                             {
-                                OBValue[count9] = OBValue[count9 - 1] - MainWorker.CloseVolume[i];
-                                if (OBValue[count9] < yMin) yMin = OBValue[count9];
+                                OBValue[rowOffset] = OBValue[rowOffset - 1] - MainWorker.CloseVolume[i];
+                                if (OBValue[rowOffset] < yMin) yMin = OBValue[rowOffset];
                             }
-                            count9++;
+                            rowOffset++;
                         }
 
                         // The OBV line is drawn only if it rose above zero at some point in the
@@ -617,7 +617,7 @@ namespace ZalleDor
                             startX = lblX.Location.X + 1;
                             startY = Convert.ToInt32(lblXVolume.Top - (OBValue[0] - yMin) * yIncrement);
 
-                            for (int i = 0; i < count9; i++)
+                            for (int i = 0; i < rowOffset; i++)
                             {
                                 endX = (int)(xIncrement * i + lblX.Location.X);
                                 double checkYValue = (float)lblXVolume.Top - ((float)((OBValue[i] - yMin) * yIncrement));
@@ -638,23 +638,23 @@ namespace ZalleDor
                         yMin = -0.002225;
 
 
-                        count9 = 1;
+                        rowOffset = 1;
                         yIncrement = (lblAbsoluteBottom.Top - lblXVolume.Top) / (yMax - yMin);
 
 
 
                         // The 50-day growth line starts at slot count50 + 1, the first slot that
                         // holds a value.
-                        if (Vale50Avg.GetLength(0) > count50 + 1)
+                        if (Growth50Avg.GetLength(0) > count50 + 1)
                         {
                             startX = (int)(lblX.Location.X + 1 + xIncrement * count50);
-                            double checkYValue = AverageRateHeightCheck(lblAbsoluteBottom.Top - ((Vale50Avg[count50 + 1] - yMin) * yIncrement));
+                            double checkYValue = AverageRateHeightCheck(lblAbsoluteBottom.Top - ((Growth50Avg[count50 + 1] - yMin) * yIncrement));
                             startY = Convert.ToInt32(checkYValue);
 
                             for (int i = count50 + 2; i < MainWorker.HistoryCounter - StartingGraphNumber; i++)
                             {
                                 endX = (int)(xIncrement * i + lblX.Location.X);
-                                checkYValue = (float)lblAbsoluteBottom.Top - ((float)((Vale50Avg[i] - yMin)) * yIncrement);
+                                checkYValue = (float)lblAbsoluteBottom.Top - ((float)((Growth50Avg[i] - yMin)) * yIncrement);
                                 endY = Convert.ToInt32(AverageRateHeightCheck(checkYValue));
 
                                 Pen p1 = new Pen(Color.Green, 1);
@@ -668,16 +668,16 @@ namespace ZalleDor
 
                         // The 200-day growth line starts at slot count200 + 1, for the same
                         // reason.
-                        if (Vale200Avg.GetLength(0) > count200 + 1)
+                        if (Growth200Avg.GetLength(0) > count200 + 1)
                         {
                             startX = (int)(lblX.Location.X + 1 + xIncrement * count200);
-                            double checkYValue = AverageRateHeightCheck(lblAbsoluteBottom.Top - ((Vale200Avg[count200 + 1] - yMin) * yIncrement));
+                            double checkYValue = AverageRateHeightCheck(lblAbsoluteBottom.Top - ((Growth200Avg[count200 + 1] - yMin) * yIncrement));
                             startY = Convert.ToInt32(checkYValue);
 
                             for (int i = count200 + 2; i < MainWorker.HistoryCounter - StartingGraphNumber; i++)
                             {
                                 endX = (int)(xIncrement * i + lblX.Location.X);
-                                checkYValue = (float)lblAbsoluteBottom.Top - ((float)((Vale200Avg[i] - yMin)) * yIncrement);
+                                checkYValue = (float)lblAbsoluteBottom.Top - ((float)((Growth200Avg[i] - yMin)) * yIncrement);
                                 endY = Convert.ToInt32(AverageRateHeightCheck(checkYValue));
 
                                 Pen p1 = new Pen(Color.Pink, 1);

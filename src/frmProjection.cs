@@ -47,33 +47,33 @@ namespace ZalleDor
                 "\r\n" +
                 "\r\n" +
                 "Analyst estimates not in average but included at bottom.";
-            List<string> quotes = new List<string>();
+            List<string> headers = new List<string>();
             List<int> widths = new List<int>();
-            quotes.Add("Description");
+            headers.Add("Description");
             widths.Add(200);
-            quotes.Add("-5 Years");
+            headers.Add("-5 Years");
             widths.Add(100);
-            quotes.Add("-4 Years");
+            headers.Add("-4 Years");
             widths.Add(100);
-            quotes.Add("-3 Years");
+            headers.Add("-3 Years");
             widths.Add(100);
-            quotes.Add("-2 Years");
+            headers.Add("-2 Years");
             widths.Add(100);
-            quotes.Add("Last FY");
+            headers.Add("Last FY");
             widths.Add(100);
-            quotes.Add("Projected");
+            headers.Add("Projected");
             widths.Add(100);
-            quotes.Add("This FY");
+            headers.Add("This FY");
             widths.Add(100);
-            quotes.Add("2 Years");
+            headers.Add("2 Years");
             widths.Add(100);
-            quotes.Add("3 Years");
+            headers.Add("3 Years");
             widths.Add(100);
-            quotes.Add("4 Years");
+            headers.Add("4 Years");
             widths.Add(100);
-            quotes.Add("5 Years");
+            headers.Add("5 Years");
              
-            ZalleDor.ListviewManager.SetHeaders(listView1, quotes.ToArray(), true);
+            ZalleDor.ListviewManager.SetHeaders(listView1, headers.ToArray(), true);
             ZalleDor.ListviewManager.SetHeaderWidths(listView1, widths.ToArray());
             
 

@@ -131,7 +131,6 @@ namespace ZalleDor
                             if (J > MainWorker.HistoryCounter - 6)
                             {
                                 // Last five days.
-                                string WC = MainWorker.CloseDate[J];
                                 H5 = H5 + MainWorker.HighPrice[J];
                                 L5 = L5 + MainWorker.LowPrice[J];
                                 if (MainWorker.HighPrice[J] < MH5)
