@@ -612,19 +612,19 @@ namespace ZalleDor
             }
             else
             {
-                string sub = environmentpath.ToString() + ((char)92).ToString() + "Documents";
+                string sub = environmentpath + ((char)92).ToString() + "Documents";
                 //now in Vista we have C:\Users\MY_USERNAME\Documents instead of "My Documents" folder
                 //Remember, Windows 7 uses junction (linking) so that Documents points correctly
                 //check if it exists
                 savepath = sub + ((char)92).ToString() + qWorkingFolder;
                 if (ApplicationPath.DirectoryExists(savepath)) return savepath;
 
-                sub = environmentpath.ToString() + ((char)92).ToString() + "My Documents";
+                sub = environmentpath + ((char)92).ToString() + "My Documents";
                 //check if it exists
                 savepath = sub + ((char)92).ToString() + qWorkingFolder;
                 if (ApplicationPath.DirectoryExists(savepath)) return savepath;
 
-                sub = environmentpath.ToString();
+                sub = environmentpath;
                 //check if it exists
                 savepath = sub + ((char)92).ToString() + qWorkingFolder;
                 if (ApplicationPath.DirectoryExists(savepath)) return savepath;
@@ -633,7 +633,7 @@ namespace ZalleDor
                 environment_var = "%APPDATA%";
                 environmentpath = System.Environment.ExpandEnvironmentVariables(environment_var);  //convert out of windows path form
 
-                sub = environmentpath.ToString();
+                sub = environmentpath;
                 //check if it exists
                 savepath = sub + ((char)92).ToString() + qWorkingFolder;
                 if (ApplicationPath.DirectoryExists(savepath)) return savepath;

@@ -1029,7 +1029,7 @@ namespace ZalleDor
                         try
                         {
                             
-                            double d = Convert.ToDouble(double.Parse(listView1.Items[jj].SubItems[column].Text, System.Globalization.NumberStyles.Currency));
+                            double d = double.Parse(listView1.Items[jj].SubItems[column].Text, System.Globalization.NumberStyles.Currency);
                             listView1.Items[jj].SubItems[column].Text = d.ToString("N2");
                             double d2 = 0;
                             bool s = double.TryParse(listView1.Items[jj].SubItems[column].Text, out d2);
@@ -1048,7 +1048,7 @@ namespace ZalleDor
                     for (int jj = 0; jj < listView1.Items.Count; jj++)
                     {
                         string stripped = listView1.Items[jj].SubItems[column].Text.Replace("%", "");
-                        listView1.Items[jj].SubItems[column].Text = stripped.Trim().ToString();
+                        listView1.Items[jj].SubItems[column].Text = stripped.Trim();
                         double d2 = 0;
                         bool s = double.TryParse(listView1.Items[jj].SubItems[column].Text, out d2);
                         if (!s) listView1.Items[jj].SubItems[column].Text = "0";

@@ -255,7 +255,7 @@ namespace ZalleDor
             sLine = (MainWorker.HistoryCounter > 0 ? MainWorker.CloseDate[MainWorker.HistoryCounter - 1] : "") + " | " + listView1.Items.Count.ToString("N0") + " Listed";
             // Without symbols, the share listed is left out of the text.
             if(MainWorker.SymbolCounter > 0)
-                sLine = sLine + " of " + MainWorker.SymbolCounter.ToString() + " = " + ((double)listView1.Items.Count / (double)MainWorker.SymbolCounter).ToString("P1");
+                sLine = sLine + " of " + MainWorker.SymbolCounter.ToString() + " = " + ((double)listView1.Items.Count / MainWorker.SymbolCounter).ToString("P1");
 
             if (MainWorker.fltrPositive90DayOBV) sLine += " | 90 Day OBV+";
  

@@ -185,19 +185,19 @@ namespace ZalleDor
 
                 Pen p1a = new Pen(Color.Gray, 1);
                 p1a.DashStyle = System.Drawing.Drawing2D.DashStyle.Dot;
-                FG.DrawLine(p1a, lblX.Left, Convert.ToInt32(lblY1.Top + lblY1.Height / 2), lblX.Left + lblX.Width, Convert.ToInt32(lblY1.Top + lblY1.Height / 2));
-                FG.DrawLine(p1a, lblX.Left, Convert.ToInt32(lblY2.Top + lblY1.Height / 2), lblX.Left + lblX.Width, Convert.ToInt32(lblY2.Top + lblY1.Height / 2));
-                FG.DrawLine(p1a, lblX.Left, Convert.ToInt32(lblY3.Top + lblY1.Height / 2), lblX.Left + lblX.Width, Convert.ToInt32(lblY3.Top + lblY1.Height / 2));
-                FG.DrawLine(p1a, lblX.Left, Convert.ToInt32(lblY4.Top + lblY1.Height / 2), lblX.Left + lblX.Width, Convert.ToInt32(lblY4.Top + lblY1.Height / 2));
-                FG.DrawLine(p1a, lblX.Left, Convert.ToInt32(lblY5.Top + lblY1.Height / 2), lblX.Left + lblX.Width, Convert.ToInt32(lblY5.Top + lblY1.Height / 2));
-                FG.DrawLine(p1a, lblX.Left, Convert.ToInt32(lblY6.Top + lblY1.Height / 2), lblX.Left + lblX.Width, Convert.ToInt32(lblY6.Top + lblY1.Height / 2));
-                FG.DrawLine(p1a, lblX.Left, Convert.ToInt32(lblY7.Top + lblY1.Height / 2), lblX.Left + lblX.Width, Convert.ToInt32(lblY7.Top + lblY1.Height / 2));
-                FG.DrawLine(p1a, lblX.Left, Convert.ToInt32(lblY8.Top + lblY1.Height / 2), lblX.Left + lblX.Width, Convert.ToInt32(lblY8.Top + lblY1.Height / 2));
-                FG.DrawLine(p1a, lblX.Left, Convert.ToInt32(lblY9.Top + lblY1.Height / 2), lblX.Left + lblX.Width, Convert.ToInt32(lblY9.Top + lblY1.Height / 2));
-                FG.DrawLine(p1a, lblX.Left, Convert.ToInt32(lblY10.Top + lblY1.Height / 2), lblX.Left + lblX.Width, Convert.ToInt32(lblY10.Top + lblY1.Height / 2));
+                FG.DrawLine(p1a, lblX.Left, lblY1.Top + lblY1.Height / 2, lblX.Left + lblX.Width, lblY1.Top + lblY1.Height / 2);
+                FG.DrawLine(p1a, lblX.Left, lblY2.Top + lblY1.Height / 2, lblX.Left + lblX.Width, lblY2.Top + lblY1.Height / 2);
+                FG.DrawLine(p1a, lblX.Left, lblY3.Top + lblY1.Height / 2, lblX.Left + lblX.Width, lblY3.Top + lblY1.Height / 2);
+                FG.DrawLine(p1a, lblX.Left, lblY4.Top + lblY1.Height / 2, lblX.Left + lblX.Width, lblY4.Top + lblY1.Height / 2);
+                FG.DrawLine(p1a, lblX.Left, lblY5.Top + lblY1.Height / 2, lblX.Left + lblX.Width, lblY5.Top + lblY1.Height / 2);
+                FG.DrawLine(p1a, lblX.Left, lblY6.Top + lblY1.Height / 2, lblX.Left + lblX.Width, lblY6.Top + lblY1.Height / 2);
+                FG.DrawLine(p1a, lblX.Left, lblY7.Top + lblY1.Height / 2, lblX.Left + lblX.Width, lblY7.Top + lblY1.Height / 2);
+                FG.DrawLine(p1a, lblX.Left, lblY8.Top + lblY1.Height / 2, lblX.Left + lblX.Width, lblY8.Top + lblY1.Height / 2);
+                FG.DrawLine(p1a, lblX.Left, lblY9.Top + lblY1.Height / 2, lblX.Left + lblX.Width, lblY9.Top + lblY1.Height / 2);
+                FG.DrawLine(p1a, lblX.Left, lblY10.Top + lblY1.Height / 2, lblX.Left + lblX.Width, lblY10.Top + lblY1.Height / 2);
                 // Draws a dotted midline across the growth panel, halfway between lblXVolume and
                 // lblAbsoluteBottom.
-                FG.DrawLine(p1a, lblX.Left, Convert.ToInt32((lblAbsoluteBottom.Top + lblXVolume.Top) / 2), lblX.Left + lblX.Width, Convert.ToInt32(lblAbsoluteBottom.Top + lblXVolume.Top) / 2);
+                FG.DrawLine(p1a, lblX.Left, (lblAbsoluteBottom.Top + lblXVolume.Top) / 2, lblX.Left + lblX.Width, (lblAbsoluteBottom.Top + lblXVolume.Top) / 2);
 
 
 
@@ -491,8 +491,8 @@ namespace ZalleDor
 
                                 // This reduces to 100 minus the days since the extreme. A high 20
                                 // days ago gives 80, and a high today gives 100.
-                                Highrank[rowOffset] = ((aroon - (double)highPoint) / aroon) * aroon;
-                                Lowrank[rowOffset] = ((aroon - (double)lowPoint) / aroon) * aroon;
+                                Highrank[rowOffset] = ((aroon - highPoint) / aroon) * aroon;
+                                Lowrank[rowOffset] = ((aroon - lowPoint) / aroon) * aroon;
 
                                 rowOffset++;
                                 highPoint++;
