@@ -112,12 +112,12 @@ namespace ZalleDor
             if (dataPath.Length > 0)
             {
                 CreateDataPathSubdirectoryList(dataPath);
-                DateTime lastylist = DateTime.Now;
+                DateTime lastListCreated = DateTime.Now;
 
                 // A failed parse leaves DateTime.MinValue, so the age comes out huge and the list
                 // is rebuilt.
-                DateTime.TryParse(lastAllSymbolsListCreated, out lastylist);
-                TimeSpan timeSinceCreated = DateTime.Now.Subtract(lastylist);
+                DateTime.TryParse(lastAllSymbolsListCreated, out lastListCreated);
+                TimeSpan timeSinceCreated = DateTime.Now.Subtract(lastListCreated);
                 // TimeSpan.Days counts whole days: 6 days 23 hours gives 6 and no rebuild, while 7
                 // days rebuilds.
                 if (lastAllSymbolsListCreated == "" || timeSinceCreated.Days > 6) GetAllSymbols();
@@ -1400,7 +1400,6 @@ namespace ZalleDor
                 int upDaysSinceMax = 0;
                 int downDaysSinceMin = 0;
                 int decision = -1;
-                int WEEKS = 1;
                 for (int i = HistoryCounter - 101; i < HistoryCounter; i++)
                 {
                     if ((ClosePrice[i] < MinAroon) || downDaysSinceMin > 100)
@@ -1451,7 +1450,6 @@ namespace ZalleDor
                         }
                     }
 
-                    WEEKS++;
                     upDaysSinceMax++; downDaysSinceMin++;
                     // Taken on the next-to-last day, so the verdict below can tell whether today's
                     // side differs from yesterday's.
